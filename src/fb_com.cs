@@ -96,8 +96,19 @@ namespace fb_com {
             stb7.Push(gg);
             stb8.Push(hh);
 
-            // Only the undo button is shown here; redo visibility is left as it was.
+            // A new edit drops what was undone, so a redo cannot write it over this edit.
+            stn1.Clear();
+            stn2.Clear();
+            stn3.Clear();
+            stn4.Clear();
+
+            stn5.Clear();
+            stn6.Clear();
+            stn7.Clear();
+            stn8.Clear();
+
             pictureBox1.Visible = true;
+            pictureBox2.Visible = false;
 
         }
 

@@ -79,6 +79,10 @@ namespace tests {
             edit("math", "art", "x", "y");
             Assert.IsTrue(back.Visible);
             Assert.IsFalse(next.Visible);
+
+            raise(back, "OnClick");
+            edit("math", "gym", "x", "z");
+            Assert.IsFalse(next.Visible, "a new edit left the undone one to redo");
         }
 
         [Test]
