@@ -136,30 +136,30 @@ namespace fb_com {
         /// </summary>
         private void pictureBox1_Click(object sender, EventArgs e) {
 
-            string tzss = (string)stb1.Pop();
-            string oldtzss = (string)stb2.Pop();
+            string aa = (string)stb1.Pop();
+            string bb = (string)stb2.Pop();
 
-            string tzdate = (string)stb3.Pop();
-            string tzchasi = (string)stb4.Pop();
-
-
-            string tzbun = (string)stb5.Pop();
-            string oldtzbun = (string)stb6.Pop();
-            string tznm = (string)stb7.Pop();
-            string tzgibun = (string)stb8.Pop();
+            string cc = (string)stb3.Pop();
+            string dd = (string)stb4.Pop();
 
 
+            string ee = (string)stb5.Pop();
+            string ff = (string)stb6.Pop();
+            string gg = (string)stb7.Pop();
+            string hh = (string)stb8.Pop();
 
-            stn1.Push(tzss);
-            stn2.Push(oldtzss);
 
-            stn3.Push(tzdate);
-            stn4.Push(tzchasi);
 
-            stn5.Push(tzbun);
-            stn6.Push(oldtzbun);
-            stn7.Push(tznm);
-            stn8.Push(tzgibun);
+            stn1.Push(aa);
+            stn2.Push(bb);
+
+            stn3.Push(cc);
+            stn4.Push(dd);
+
+            stn5.Push(ee);
+            stn6.Push(ff);
+            stn7.Push(gg);
+            stn8.Push(hh);
 
 
             set_button_visual();
@@ -168,11 +168,11 @@ namespace fb_com {
 
             // Writes asubj from stb1, adate from stb4, achasi from stb5 and ailsu from stb6. Redo
             // writes from the second, fourth, fifth and seventh stacks instead.
-            update_year_table(tzss, tzchasi, tzbun, oldtzbun);
+            update_year_table(aa, dd, ee, ff);
             // Raised with no null check, so the hosting screen must subscribe to fb_event before
             // either button can be clicked. The first two arguments come in the opposite order
             // from redo.
-            fb_event(oldtzss, tzss, tzdate, tzgibun);
+            fb_event(bb, aa, cc, hh);
 
         }
 
