@@ -235,7 +235,7 @@ namespace fb_com {
 
 
         }
-        private void update_year_table(string ss, string dd, string ee, string ff) {
+        private void update_year_table(string asubj, string adate, string achasi, string ailsu) {
 
 
             // Data Source is a relative path, so the .mdb file is found from the process's current
@@ -250,10 +250,10 @@ namespace fb_com {
             "Where (adate = ?) and (achasi = ?)", yearcon);
             // Jet OLE DB binds parameters by position, not by name, so these must stay in the
             // order of the ? marks. Nulls are sent as empty strings.
-            com1010.Parameters.AddWithValue("@ailsu", ff ?? "");
-            com1010.Parameters.AddWithValue("@asubj", ss ?? "");
-            com1010.Parameters.AddWithValue("@adate", dd ?? "");
-            com1010.Parameters.AddWithValue("@achasi", ee ?? "");
+            com1010.Parameters.AddWithValue("@ailsu", ailsu ?? "");
+            com1010.Parameters.AddWithValue("@asubj", asubj ?? "");
+            com1010.Parameters.AddWithValue("@adate", adate ?? "");
+            com1010.Parameters.AddWithValue("@achasi", achasi ?? "");
             com1010.ExecuteNonQuery();
             yearcon.Close();
         }
