@@ -245,16 +245,16 @@ namespace fb_com {
 
 
 
-            OleDbCommand com1010 = new OleDbCommand(@"update year_table set ailsu = ?, " +
+            OleDbCommand command = new OleDbCommand(@"update year_table set ailsu = ?, " +
                 "asubj = ? " +
             "Where (adate = ?) and (achasi = ?)", yearcon);
             // Jet OLE DB binds parameters by position, not by name, so these must stay in the
             // order of the ? marks. Nulls are sent as empty strings.
-            com1010.Parameters.AddWithValue("@ailsu", ailsu ?? "");
-            com1010.Parameters.AddWithValue("@asubj", asubj ?? "");
-            com1010.Parameters.AddWithValue("@adate", adate ?? "");
-            com1010.Parameters.AddWithValue("@achasi", achasi ?? "");
-            com1010.ExecuteNonQuery();
+            command.Parameters.AddWithValue("@ailsu", ailsu ?? "");
+            command.Parameters.AddWithValue("@asubj", asubj ?? "");
+            command.Parameters.AddWithValue("@adate", adate ?? "");
+            command.Parameters.AddWithValue("@achasi", achasi ?? "");
+            command.ExecuteNonQuery();
             yearcon.Close();
         }
 
